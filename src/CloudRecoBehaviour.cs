@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+///   <para>This MonoBehaviour implements the Cloud Reco functionality.</para>
+/// </summary>
+public class CloudRecoBehaviour : CloudRecoAbstractBehaviour {
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+///   <para>Represents a Surface for Smart Terrain.</para>
+/// </summary>
+public class SurfaceBehaviour : SurfaceAbstractBehaviour {
+}
