@@ -324,8 +324,8 @@ public class GUIscreen : MonoBehaviour
 				vSliderValue = GUI.VerticalSlider (new Rect (Screen.width / 80, Screen.height / 9.6f, Screen.width / 20f, Screen.height / 1.26f), vSliderValue, 1.0f, 0.0f);
 				sol.intensity = vSliderValue;
 				// Maps slider 0..1 to cloud value 0.5..1, e.g. slider 0.4 gives 0.7; it is passed
-				// as a double.
-				GameObject.FindGameObjectWithTag ("Nube").SendMessage ("cambioMaterial", vSliderValue / 2 + 0.5);
+				// as a float, the type Nubes.cambioMaterial takes.
+				GameObject.FindGameObjectWithTag ("Nube").SendMessage ("cambioMaterial", vSliderValue / 2 + 0.5f);
 				GameObject.FindGameObjectWithTag ("Sol").SendMessage ("Traslacion", vSliderValue);
 				GUI.Label (new Rect (0, Screen.height / 1.12f, Screen.width / 16f, Screen.height / 9.6f), TextLuna);
 

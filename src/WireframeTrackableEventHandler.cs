@@ -1,7 +1,8 @@
 using UnityEngine;
  
 /// <summary>
-/// Shows or hides this object's children, including WireframeBehaviour components. Unlike the
+/// Shows or hides this object's children, including WireframeBehaviour components, and tells
+/// them with LluviaEnabled and NieveEnabled, which only rain and snow children receive. Unlike the
 /// default handler, it leaves other scenes alone.
 /// </summary>
 public class WireframeTrackableEventHandler : MonoBehaviour,
@@ -83,6 +84,9 @@ public class WireframeTrackableEventHandler : MonoBehaviour,
             component.enabled = true;
         }
 
+        BroadcastMessage("LluviaEnabled", true, SendMessageOptions.DontRequireReceiver);
+        BroadcastMessage("NieveEnabled", true, SendMessageOptions.DontRequireReceiver);
+
         Debug.Log("Trackable " + mTrackableBehaviour.TrackableName + " found");
     }
 
@@ -111,6 +115,9 @@ public class WireframeTrackableEventHandler : MonoBehaviour,
         {
             component.enabled = false;
         }
+
+        BroadcastMessage("LluviaEnabled", false, SendMessageOptions.DontRequireReceiver);
+        BroadcastMessage("NieveEnabled", false, SendMessageOptions.DontRequireReceiver);
 
         Debug.Log("Trackable " + mTrackableBehaviour.TrackableName + " lost");
     }

@@ -39,6 +39,6 @@ public class opciones : MonoBehaviour
 				vSliderValue = GUI.VerticalSlider (new Rect (x1, y1, x2, y2), vSliderValue, 1.0F, 0.0F);
 				sol.intensity = vSliderValue;
 				// Slider 0..1 maps to cloud value 0.5..1, e.g. 0 gives 0.5.
-				GameObject.FindGameObjectWithTag ("Nube").SendMessage ("cambioMaterial", vSliderValue / 2 + 0.5);
+				GameObject.FindGameObjectWithTag ("Nube").SendMessage ("cambioMaterial", vSliderValue / 2 + 0.5f);
 		}	
 }
