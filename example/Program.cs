@@ -80,7 +80,7 @@ public static class Consola
 	}
 
 	static string Estado(Component c) => c switch {
-		ParticleSystem s => $"emission {Si(s.enableEmission)} colour {s.startColor}",
+		ParticleSystem s => $"{(s.isPlaying ? "playing" : "stopped")} emission {Si(s.enableEmission)} colour {s.startColor}",
 		AudioSource a => $"clip {a.clip?.name ?? "none"} {(a.isPlaying ? "playing" : "stopped")}",
 		Light l => $"intensity {l.intensity:0.00}",
 		LineRenderer r => $"widths {r.anchoInicio} {r.anchoFin} from {r.posiciones[0]} to {r.posiciones[1]}",
