@@ -18,8 +18,9 @@ namespace UnityEngine
 
 		static Rect Dibujar(string tipo, Rect r, string texto)
 		{
-			dibujados.Add(new Control(tipo, EnPantalla(r), texto));
-			return EnPantalla(r);
+			Rect enPantalla = EnPantalla(r);
+			dibujados.Add(new Control(tipo, enPantalla, texto));
+			return enPantalla;
 		}
 
 		// Only the first button drawn under a finger in a frame is pressed; a held finger presses
