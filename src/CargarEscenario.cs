@@ -12,8 +12,8 @@ public class CargarEscenario : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// GetKey is true on every frame the key is held, so holding A spawns one copy per frame.
-		if(Input.GetKey(KeyCode.A))
+		// GetKeyDown is true only on the frame the key goes down, so each press of A spawns one copy.
+		if(Input.GetKeyDown(KeyCode.A))
 		{
 			Instantiate(escenario,transform.transform.position,transform.transform.rotation);	
 		}

@@ -99,7 +99,7 @@ public class GUIscreen : MonoBehaviour
 		{
 				// A timestamped name keeps each capture from overwriting the previous one; the
 				// format has only second resolution, so two shots in the same second share a name.
-				captura = System.DateTime.Now.ToString ("MM_dd_yy_hh_mm_ss") + ".png";
+				captura = System.DateTime.Now.ToString ("MM_dd_yy_HH_mm_ss") + ".png";
 				Application.CaptureScreenshot (captura, 1);
 			
 				// The 0.2 s delay gives the capture time to finish before the controls and flash

@@ -221,11 +221,11 @@ public class Pruebas
 	}
 
 	[Fact]
-	public void ElEscenarioCargaUnHalconYOtroPorCuadroConA()
+	public void ElEscenarioCargaUnHalconYOtroAlPulsarA()
 	{
 		string log = Correr("ar", "key A 3", "frame 50");
 		GameObject[] halcones = Player.Objetos.Where(g => g.name == "Halcon").ToArray();
-		Assert.Equal(4, halcones.Length);
+		Assert.Equal(2, halcones.Length);
 		// The first hawk is made in frame 1 and turns from frame 2: 53 frames at 45 degrees a second.
 		Assert.Equal(360 - 53 * 0.02f * 45, halcones[0].transform.rotation.eulerAngles.y, 1);
 		Assert.Equal(54, Lineas(log, "Target 1"));

@@ -18,7 +18,11 @@ namespace UnityEngine
 	{
 		internal static readonly HashSet<KeyCode> teclas = new HashSet<KeyCode>();
 
+		internal static readonly HashSet<KeyCode> pulsadas = new HashSet<KeyCode>();
+
 		public static bool GetKey(KeyCode key) => teclas.Contains(key);
+
+		public static bool GetKeyDown(KeyCode key) => pulsadas.Contains(key);
 	}
 
 	public static class Screen
