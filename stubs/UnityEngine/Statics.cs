@@ -22,7 +22,7 @@ namespace UnityEngine
 
 		public static bool GetKey(KeyCode key) => teclas.Contains(key);
 
-		public static bool GetKeyDown(KeyCode key) => pulsadas.Contains(key);
+		public static bool GetKeyDown(KeyCode key) => teclas.Contains(key) && pulsadas.Contains(key);
 	}
 
 	public static class Screen
