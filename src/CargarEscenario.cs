@@ -6,7 +6,7 @@ public class CargarEscenario : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		Instantiate(escenario,transform.transform.position,transform.transform.rotation);
+		Instantiate(escenario,transform.position,transform.rotation);
 		
 	}
 	
@@ -15,7 +15,7 @@ public class CargarEscenario : MonoBehaviour {
 		// GetKeyDown is true only on the frame the key goes down, so each press of A spawns one copy.
 		if(Input.GetKeyDown(KeyCode.A))
 		{
-			Instantiate(escenario,transform.transform.position,transform.transform.rotation);	
+			Instantiate(escenario,transform.position,transform.rotation);	
 		}
 	}
 }
