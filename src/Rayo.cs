@@ -15,7 +15,7 @@ public class Rayo : MonoBehaviour
 	
 		void Start ()
 		{
-				LaserLine = GetComponent<LineRenderer>() as LineRenderer;
+				LaserLine = GetComponent<LineRenderer>();
 		}
 
 		void Update ()
