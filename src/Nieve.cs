@@ -73,7 +73,7 @@ public class Nieve : MonoBehaviour {
 	/// <summary>
 	/// The argument is not read. Any call leaves snow visible, off and silent.
 	/// </summary>
-	void cambioNieve(bool descativar)
+	void cambioNieve(bool desactivar)
 	{
 		
 		nieveVisible = true;
